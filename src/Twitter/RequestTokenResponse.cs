@@ -1,0 +1,16 @@
+using UnityEngine;
+
+namespace Twitter
+{
+    using UnityEngine.Networking;
+
+    /// <summary>
+    /// A plain holder for a request token and its secret.
+    /// </summary>
+    public class RequestTokenResponse
+    {
+        public string Token {get; set;}
+        public string TokenSecret {get; set;}
+    }
+
+}

@@ -1,0 +1,84 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using DG.Tweening;
+
+/// <summary>
+/// Twitter bonus button: slides in, and on leaving sets controlButton to the Facebook button (3).
+/// </summary>
+public class botonTwControl : MonoBehaviour {
+
+    Tween botonSale;
+    public static bool botonListo = false;
+    private float _yieldTime = 1f;
+    Transform mibotonTransform;
+    private static botonTwControl _instance;
+
+    /// <summary>
+    /// Awake normally sets _instance; the fallback builds a MonoBehaviour with new, which has no
+    /// GameObject attached.
+    /// </summary>
+    public static botonTwControl GetInstance()
+    {
+        if (!_instance)
+        {
+            _instance = new botonTwControl();
+        }
+        return _instance;
+    }
+
+    public void Awake()
+    {
+        _instance = this;
+    }
+
+    IEnumerator Start () {
+        
+        transform.DOMoveX(Screen.width / 2, 1f).SetEase(Ease.OutBounce).Play();        
+        botonListo = true;
+
+        // The button is polled once a second, so sacarBoton takes up to a second to start the exit
+        // animation.
+        while (true)
+        {
+            if (botonListo == false)
+            {
+                botonSale = transform.DOMoveX(700, 1f).SetEase(Ease.InBack).Play();
+                yield return botonSale.WaitForCompletion();
+                matar();
+                break;
+            }
+            yield return new WaitForSeconds(_yieldTime);
+        }    
+    }
+
+    DG.Tweening.Core.TweenCallback matar()
+    {
+        Debug.Log("Reiniciar Posicion Tw y mostrar siguiente boton");
+        controlButton.buttonsNumber = 3;
+        controlButton.mustSpawn = true; // para que vuelva a salir el boton
+        Destroy(gameObject);
+        return null;
+    }
+
+    public void quitarBoton()
+    {
+        mibotonTransform = GameObject.Find("TwButton(Clone)").transform;
+        botonSale = mibotonTransform.transform.DOMoveX(700, 1f).SetEase(Ease.InBack).Play();
+        Invoke("forceKillBoton", 1f);
+    }
+
+    public void forceKillBoton()
+    {
+        controlButton.buttonsNumber = 3;
+        controlButton.mustSpawn = true; // para que vuelva a salir el boton
+        controlButton.mustStop = false;
+        _instance = null;
+        Destroy(gameObject);
+    }
+
+    public void sacarBoton()
+    {
+        botonListo = false;
+    }
+}
