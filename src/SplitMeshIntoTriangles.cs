@@ -67,9 +67,8 @@ public class SplitMeshIntoTriangles : MonoBehaviour {
                 ParticulasFuego5.loop = false;
                 ParticulasFuego6.loop = false;
                 ParticulasFuego7.loop = false;
-                // The loop exits as soon as any one of the eight systems has stopped, not when all
-                // of them have.
-                while (ParticulasFuego0.isStopped==false && ParticulasFuego1.isStopped == false && ParticulasFuego2.isStopped == false && ParticulasFuego3.isStopped == false && ParticulasFuego4.isStopped == false && ParticulasFuego5.isStopped == false && ParticulasFuego6.isStopped == false && ParticulasFuego7.isStopped == false)
+                // The loop waits until all eight systems have stopped.
+                while (ParticulasFuego0.isStopped==false || ParticulasFuego1.isStopped == false || ParticulasFuego2.isStopped == false || ParticulasFuego3.isStopped == false || ParticulasFuego4.isStopped == false || ParticulasFuego5.isStopped == false || ParticulasFuego6.isStopped == false || ParticulasFuego7.isStopped == false)
                 {
                     yield return new WaitForSeconds(1f);
                 }                
@@ -82,7 +81,7 @@ public class SplitMeshIntoTriangles : MonoBehaviour {
                 ParticulasHielo0.loop = false;
                 ParticulasHielo1.loop = false;
                 ParticulasHielo2.loop = false;
-                while (ParticulasHielo0.isStopped == false && ParticulasHielo1.isStopped == false && ParticulasHielo2.isStopped == false)
+                while (ParticulasHielo0.isStopped == false || ParticulasHielo1.isStopped == false || ParticulasHielo2.isStopped == false)
                 {
                     yield return new WaitForSeconds(1f);
                 }
@@ -146,9 +145,8 @@ public class SplitMeshIntoTriangles : MonoBehaviour {
         while (subMesh < M.subMeshCount)
         {
             int[] indices = M.GetTriangles(subMesh);
-            // Stepping by 9 takes only the first triangle of every three (each triangle is 3
-            // indices), so a 300-triangle submesh yields 100 pieces.
-            for (int i = 0; i < indices.Length; i += 9)
+            // Each triangle is 3 indices, so a 300-triangle submesh yields 300 pieces.
+            for (int i = 0; i < indices.Length; i += 3)
             {
                 Vector3[] newVerts = new Vector3[3];
                 Vector3[] newNormals = new Vector3[3];
@@ -169,7 +167,7 @@ public class SplitMeshIntoTriangles : MonoBehaviour {
                 // The triangle is listed in both windings so the piece shows from either side as
                 // it tumbles.
                 mesh.triangles = new int[] { 0, 1, 2, 2, 1, 0 };
-                GameObject GO = new GameObject("Triangle " + (i / 9));
+                GameObject GO = new GameObject("Triangle " + (i / 3));
                 GO.transform.position = transform.position;
                 GO.transform.rotation = transform.rotation;
                 GO.transform.localScale = transform.localScale;

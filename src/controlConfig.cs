@@ -35,6 +35,7 @@ public class controlConfig : MonoBehaviour {
 		nickInput = GetComponent<InputField>();
 
 		boton_save.GetComponent<Button> ().onClick.AddListener (() => {
+			controlJuegoJT.listaConfig [0].setAlias (nickInput.textComponent.text);
 			controlJuegoJT.control.changeToLevel (1, 2);
 		});
 
