@@ -18,7 +18,7 @@ public class controlVidaEnergy : MonoBehaviour {
 		drenando = true;
 		while (getVida() > 0) {
 			yield return new WaitForSeconds(3f);
-			addVida(-1);
+			addVida(getVida() > 0 ? -1 : 0);
 		}
 		drenando = false;
 	}
