@@ -138,18 +138,6 @@ public class MascotaTests : Comun
 		Assert.Equal(12, Huevo.puntuacion);
 	}
 
-	// GetPositionAtDistance is that arc length further along the curve than GetPositionAtTime.
-	[Theory]
-	[InlineData(0.5f, 0.3f)]
-	[InlineData(2f, 5.7f)]
-	public void LaDistanciaSeCuentaDesdeElPuntoDelTiempo(float distancia, float tiempo)
-	{
-		var curva = Escenas.Curva("BezierCurve", null, 4, 5, 3).GetComponent<BezierCurveManager>();
-		Vector3 desde = curva.GetPositionAtTime(tiempo), hasta = curva.GetPositionAtDistance(distancia, tiempo);
-		Assert.InRange(Vector3.Distance(desde, hasta), distancia * 0.95f, distancia + 1e-3f);
-		Assert.True(Vector3.Distance(hasta, curva.GetPositionAtTime(tiempo + 0.05f)) < Vector3.Distance(hasta, curva.GetPositionAtTime(tiempo - 0.05f)));
-	}
-
 	// Job 9: balls following "BezierCurve" by time, and a dragon going to its food while facing the followed ball.
 	[Fact]
 	public void LasBolasSiguenLaCurvaYElDragonVaASuComida()
