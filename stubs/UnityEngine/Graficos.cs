@@ -12,12 +12,10 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        readonly Dictionary<string, Texture> texturas = new Dictionary<string, Texture>();
+        readonly Dictionary<int, Texture> texturas = new Dictionary<int, Texture>();
         readonly Dictionary<string, Vector2> desplazamientos = new Dictionary<string, Vector2>();
-        public void SetTexture(string nombre, Texture t) => texturas[nombre] = t;
-        public void SetTexture(int id, Texture t) => texturas[id.ToString()] = t;
-        public Texture GetTexture(string nombre) => texturas.TryGetValue(nombre, out Texture t) ? t : null;
-        public Texture GetTexture(int id) => GetTexture(id.ToString());
+        public void SetTexture(int id, Texture t) => texturas[id] = t;
+        public Texture GetTexture(int id) => texturas.TryGetValue(id, out Texture t) ? t : null;
         public void SetTextureOffset(string nombre, Vector2 offset) => desplazamientos[nombre] = offset;
         public Vector2 GetTextureOffset(string nombre) => desplazamientos.TryGetValue(nombre, out Vector2 v) ? v : Vector2.zero;
     }
@@ -30,11 +28,6 @@ namespace UnityEngine
         public int subMeshCount => submallas.Count;
         public int[] triangles { get => submallas.SelectMany(s => s).ToArray(); set => submallas = new List<int[]> { value }; }
         public int[] GetTriangles(int submalla) => submallas[submalla];
-        public void SetTriangles(int[] indices, int submalla)
-        {
-            while (submallas.Count <= submalla) submallas.Add(new int[0]);
-            submallas[submalla] = indices;
-        }
     }
 
     public class MeshFilter : Component { public Mesh mesh; }
@@ -104,7 +97,7 @@ namespace UnityEngine
 
 namespace UnityEngine.Rendering
 {
-    public enum ShadowCastingMode { Off, On, TwoSided, ShadowsOnly }
+    public enum ShadowCastingMode { Off, On }
 }
 
 namespace UnityEngine.Audio
@@ -125,7 +118,6 @@ namespace UnityEngine.Events
     public abstract class UnityEventBase
     {
         protected List<Delegate> oyentes = new List<Delegate>();
-        public void RemoveAllListeners() => oyentes.Clear();
         // A listener whose target is an object of a cloned hierarchy follows the clone.
         internal UnityEventBase Reasignar(Dictionary<Object, Object> mapa)
         {

@@ -10,11 +10,10 @@ namespace UnityEngine
 {
     public static class Time
     {
-        public static float time, deltaTime, unscaledDeltaTime, timeScale = 1f;
+        public static float time, deltaTime, timeScale = 1f;
         public static int frameCount;
         internal static void Avanzar()
         {
-            unscaledDeltaTime = Host.frameTime;
             deltaTime = Host.frameTime * timeScale;
             time += deltaTime;
         }
@@ -23,8 +22,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object mensaje) => Console.WriteLine(mensaje);
-        public static void LogWarning(object mensaje) => Console.WriteLine(mensaje);
-        public static void LogError(object mensaje) => Console.WriteLine(mensaje);
     }
 
     public static class Application
@@ -63,7 +60,7 @@ namespace UnityEngine
         }
     }
 
-    public enum KeyCode { None, Escape, Space, Return }
+    public enum KeyCode { None, Escape }
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
     public struct Touch
     {
@@ -80,7 +77,6 @@ namespace UnityEngine
         public static int touchCount => actuales.Count;
         public static Touch GetTouch(int i) => actuales[i];
         public static bool GetKey(KeyCode tecla) => teclas.Contains(tecla);
-        public static bool GetKeyDown(KeyCode tecla) => teclas.Contains(tecla);
         internal static void Avanzar()
         {
             actuales = proximos.ToList(); proximos.Clear();
@@ -116,7 +112,7 @@ namespace UnityEngine
         }
     }
 
-    [Flags] public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2, MotionVectors = 4 }
+    [Flags] public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2 }
 
     // A pinhole camera looking along its forward axis.
     public class Camera : Behaviour
@@ -145,8 +141,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider;
-        public Vector3 point;
-        public float distance;
         public Transform transform => collider.transform;
     }
 
@@ -173,14 +167,13 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public float mass = 1f;
-        public bool useGravity = true, isKinematic;
+        public bool useGravity = true;
         public void AddExplosionForce(float fuerza, Vector3 centro, float radio)
         {
             Vector3 d = transform.position - centro;
             if (d.magnitude > radio) return;
             Vector3 dir = d == Vector3.zero ? Vector3.up : d.normalized;
-            velocity += dir * (fuerza * (1f - d.magnitude / radio) * 0.02f / mass);
+            velocity += dir * (fuerza * (1f - d.magnitude / radio) * 0.02f);
         }
     }
 
@@ -210,7 +203,7 @@ namespace UnityEngine
                 }
                 if (falla) continue;
                 mejor = tmin;
-                hit = new RaycastHit { collider = c, distance = tmin, point = rayo.origin + rayo.direction * tmin };
+                hit = new RaycastHit { collider = c };
             }
             return hit.collider != null;
         }
@@ -223,7 +216,6 @@ namespace UnityEngine
             var cajas = Activos();
             foreach (Rigidbody rb in Host.objetos.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Rigidbody>()).ToList())
             {
-                if (rb.isKinematic) continue;
                 if (rb.useGravity) rb.velocity += gravity * Time.deltaTime;
                 rb.transform.position += rb.velocity * Time.deltaTime;
                 Collider propia = rb.GetComponent<Collider>();

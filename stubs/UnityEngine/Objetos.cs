@@ -211,8 +211,6 @@ namespace UnityEngine
         }
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 forward => rotation * Vector3.forward;
-        public Vector3 up => rotation * Vector3.up;
-        public Vector3 right => rotation * Vector3.right;
 
         public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
         public Vector3 InverseTransformPoint(Vector3 p)
@@ -302,7 +300,6 @@ namespace UnityEngine
         public void InvokeRepeating(string metodo, float segundos, float cada) => Host.llamadas.Add(new Host.Llamada { dueno = this, metodo = metodo, cuando = Time.time + segundos, cada = cada });
         public void CancelInvoke() => Host.llamadas.RemoveAll(l => l.dueno == this);
         public void CancelInvoke(string metodo) => Host.llamadas.RemoveAll(l => l.dueno == this && l.metodo == metodo);
-        public bool IsInvoking(string metodo) => Host.llamadas.Any(l => l.dueno == this && l.metodo == metodo);
     }
 
     public class YieldInstruction { }
