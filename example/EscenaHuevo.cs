@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 // The egg scene ("huevo", root object "3") and the prefabs it loads: the bonus objects (estrella, bomba) and the bonus
-// buttons (AdButton, TwButton, FbButton), built and wired as the editor would hold them.
+// buttons (AdButton, TwButton, FbButton) with the Facebook SDK's FBController, built and wired as the editor would hold them.
 public static partial class Escenas
 {
 	static void RegistrarHuevo()
@@ -36,6 +36,7 @@ public static partial class Escenas
 			boton.onClick.AddListener(boton.gameObject.AddComponent<botonFbControl>().FBBoot);
 			return boton.gameObject;
 		});
+		Host.RegisterPrefab("FBController", () => Objeto("FBController").AddComponent<FBController>().gameObject);
 	}
 
 	// A star or a bomb: a small box that orbits the egg and that a tap hits.

@@ -25,7 +25,7 @@ public static partial class Escenas
 		});
 		Host.RegisterScene("catalogo", Catalogo);
 		Host.RegisterScene("config", Config);
-		Host.RegisterScene("hiscore", () => { });
+		Host.RegisterScene("hiscore", () => Camara(null, 0, 1, -10));
 	}
 
 	// Camera and a canvas whose first child is the full-screen black image that controlFader fades; returns the canvas.
@@ -56,10 +56,10 @@ public static partial class Escenas
 		cat.boton_huevo_hielo = Boton("boton_huevo_hielo", canvas, 280, 1000, cat.cargarHuevoUno).gameObject;
 		cat.boton_huevo_agua = Boton("boton_huevo_agua", canvas, 440, 1000, cat.cargarHuevoDos).gameObject;
 		cat.boton_huevo_rayo = Boton("boton_huevo_rayo", canvas, 600, 1000, cat.cargarHuevoTres).gameObject;
-		cat.boton_dragon_fuego = Boton("boton_dragon_fuego", canvas, 120, 800).gameObject;
-		cat.boton_dragon_hielo = Boton("boton_dragon_hielo", canvas, 280, 800).gameObject;
-		cat.boton_dragon_agua = Boton("boton_dragon_agua", canvas, 440, 800).gameObject;
-		cat.boton_dragon_rayo = Boton("boton_dragon_rayo", canvas, 600, 800).gameObject;
+		cat.boton_dragon_fuego = Boton("boton_dragon_fuego", canvas, 120, 800, cat.cargarHuevoCero).gameObject;
+		cat.boton_dragon_hielo = Boton("boton_dragon_hielo", canvas, 280, 800, cat.cargarHuevoUno).gameObject;
+		cat.boton_dragon_agua = Boton("boton_dragon_agua", canvas, 440, 800, cat.cargarHuevoDos).gameObject;
+		cat.boton_dragon_rayo = Boton("boton_dragon_rayo", canvas, 600, 800, cat.cargarHuevoTres).gameObject;
 		cat.tipo_fuego_finalizado = Arte("huevo_fuego_finalizado");
 		cat.tipo_hielo_finalizado = Arte("huevo_hielo_finalizado");
 		cat.tipo_agua_finalizado = Arte("huevo_agua_finalizado");

@@ -50,6 +50,7 @@ public class UnityAdsOnLoad : MonoBehaviour {
 	public void forceKillBoton () {
 		controlButton.buttonsNumber = 2;
 		controlButton.mustSpawn = true; // para que salga el boton de Twitter
+		controlButton.mustStop = false;
 		_instance = null;
 		Destroy(gameObject);
 	}

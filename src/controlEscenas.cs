@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using DG.Tweening;
-using DG.Tweening;
 
 /// <summary>
 /// Loads scenes by name; in "entrada" its start button lets controlFader move on.

@@ -68,6 +68,11 @@ public class controlJuegoJT : MonoBehaviour {
 		}
 	}
 
+	// Lo que no acaba en un cambio de escena se guarda al salir.
+	void OnApplicationQuit () {
+		partidaGuardadaJT.savePlayerPrefs();
+	}
+
 	// Rellena la lista con huevos nuevos hasta tener cuatro.
 	public static void newEggs () {
 		while (listaHuevos.Count < 4) {

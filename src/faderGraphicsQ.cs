@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Caches the slider; faderSetQuality applies nothing yet.
+/// Caches the slider; faderSetQuality applies its value as the quality level.
 /// </summary>
 public class faderGraphicsQ : MonoBehaviour {
 
@@ -13,5 +13,6 @@ public class faderGraphicsQ : MonoBehaviour {
 	}
 
 	public void faderSetQuality () {
+		QualitySettings.SetQualityLevel((int)qualitySlider.value);
 	}
 }

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -50,6 +52,12 @@ public class CatalogoTests : Comun
 		Assert.True(controlSonido.sonido.mixer.GetFloat("levelfx", out float fx) && fx == -30);
 		Assert.True(controlSonido.sonido.mixer.GetFloat("levelmusica", out float musica) && musica == -50);
 		Assert.Equal(-50, controlJuegoJT.listaConfig[0].GetMusic());
+		TextWriter consola = Console.Out;
+		var salida = new StringWriter();
+		Console.SetOut(salida);
+		Jugador.Ejecutar("slide Canvas/qualityFader 3");
+		Console.SetOut(consola);
+		Assert.Contains("QualitySettings.SetQualityLevel 3", salida.ToString());
 		Jugador.Ejecutar("click Canvas/boton_restaurar");
 		Assert.Equal(0, controlJuegoJT.listaConfig[0].GetFx());
 		Assert.Equal("nick", Host.Find("Canvas/nickInput/Text").GetComponent<Text>().text);
@@ -81,7 +89,7 @@ public class CatalogoTests : Comun
 		Assert.Equal(terminado ? "huevo_" + elemento + "_finalizado" : null, egg.image.overrideSprite?.name);
 		Assert.Equal(terminado ? "dragon_" + elemento + "_finalizado" : null, dragon.image.overrideSprite?.name);
 		Jugador.Ejecutar("click Canvas/boton_" + (terminado ? "dragon_" : "huevo_") + elemento);
-		Assert.Equal(terminado ? 5 : huevo, controlJuegoJT.ultimoHuevoSeleccionado);
+		Assert.Equal(huevo, controlJuegoJT.ultimoHuevoSeleccionado);
 		Assert.Equal(1, Clics);
 		Host.Frames(1);
 		Assert.Equal(terminado ? "config" : "huevo", Application.loadedLevelName);

@@ -128,6 +128,13 @@ public class HuevoTests : Comun, IDisposable
 		Assert.Single(canvas.Cast<Transform>(), t => t.name == "FBController(Clone)");
 		Jugador.Ejecutar("frames 450");
 		Assert.True(Hay("Canvas/FbButton(Clone)"));
+		// The next visit brings the whole cycle again.
+		Jugador.Ejecutar("click Canvas/boton_atras");
+		HastaEscena("catalogo", 2);
+		Jugador.Ejecutar("frames 1");
+		Jugador.Ejecutar("click Canvas/boton_huevo_fuego");
+		HastaEscena("huevo");
+		foreach (string boton in new[] { "AdButton", "TwButton", "FbButton" }) Hasta(() => Hay("Canvas/" + boton + "(Clone)"), 12);
 	}
 
 	[Theory]

@@ -112,11 +112,10 @@ public class InicioTests : Comun
 	[Theory]
 	[InlineData("boton_salir", "Ana")]
 	[InlineData("boton_borrar", "nick")]
-	public void SalirCierraElJuegoYBorrarEmpiezaUnaPartidaNueva(string boton, string alias)
+	public void SalirGuardaYCierraElJuegoYBorrarEmpiezaUnaPartidaNueva(string boton, string alias)
 	{
 		HastaCatalogo();
 		controlJuegoJT.listaConfig[0].setAlias("Ana");
-		partidaGuardadaJT.savePlayerPrefs();
 		Jugador.Ejecutar("click Canvas/" + boton);
 		Assert.True(Host.quitRequested);
 		partidaGuardadaJT.loadPlayerPrefs();

@@ -27,11 +27,23 @@ namespace UnityEngine
     public static class Application
     {
         public static string loadedLevelName = "";
+        // The live behaviours hear OnApplicationQuit first, as in the engine.
         public static void Quit()
         {
+            foreach (MonoBehaviour mb in Host.comportamientos.ToList()) if (mb && mb.vivo) Host.Mensaje(mb, "OnApplicationQuit");
             PlayerPrefs.Save();
             Host.quitRequested = true;
             Debug.Log("Application.Quit");
+        }
+    }
+
+    public static class QualitySettings
+    {
+        static int nivel;
+        public static void SetQualityLevel(int n)
+        {
+            nivel = n;
+            Debug.Log("QualitySettings.SetQualityLevel " + nivel);
         }
     }
 
