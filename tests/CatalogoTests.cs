@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -52,12 +50,7 @@ public class CatalogoTests : Comun
 		Assert.True(controlSonido.sonido.mixer.GetFloat("levelfx", out float fx) && fx == -30);
 		Assert.True(controlSonido.sonido.mixer.GetFloat("levelmusica", out float musica) && musica == -50);
 		Assert.Equal(-50, controlJuegoJT.listaConfig[0].GetMusic());
-		TextWriter consola = Console.Out;
-		var salida = new StringWriter();
-		Console.SetOut(salida);
-		Jugador.Ejecutar("slide Canvas/qualityFader 3");
-		Console.SetOut(consola);
-		Assert.Contains("QualitySettings.SetQualityLevel 3", salida.ToString());
+		Assert.Contains("QualitySettings.SetQualityLevel 3", Salida("slide Canvas/qualityFader 3"));
 		Jugador.Ejecutar("click Canvas/boton_restaurar");
 		Assert.Equal(0, controlJuegoJT.listaConfig[0].GetFx());
 		Assert.Equal("nick", Host.Find("Canvas/nickInput/Text").GetComponent<Text>().text);

@@ -27,6 +27,17 @@ public abstract class Comun : IDisposable
 		Assert.Equal(escena, Application.loadedLevelName);
 	}
 
+	// What the player prints for one command.
+	protected static string Salida(string orden)
+	{
+		TextWriter consola = Console.Out;
+		var salida = new StringWriter();
+		Console.SetOut(salida);
+		Jugador.Ejecutar(orden);
+		Console.SetOut(consola);
+		return salida.ToString();
+	}
+
 	// From the logo, through the entrada start button and the loading scene, to the catalogue.
 	protected static void HastaCatalogo()
 	{

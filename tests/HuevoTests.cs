@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -69,12 +68,7 @@ public class HuevoTests : Comun, IDisposable
 		Assert.True(Host.Find("3/dragon").activeSelf);
 		Assert.Equal(1f, Time.timeScale);
 		HastaEscena("catalogo", 15);
-		TextWriter consola = Console.Out;
-		var salida = new StringWriter();
-		Console.SetOut(salida);
-		Jugador.Ejecutar("eggs");
-		Console.SetOut(consola);
-		Assert.StartsWith("egg 0: fuego - 0 - " + Huevo.creado + " - ", salida.ToString());
+		Assert.StartsWith("egg 0: fuego - 0 - " + Huevo.creado + " - ", Salida("eggs"));
 	}
 
 	[Fact]
