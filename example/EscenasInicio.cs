@@ -97,9 +97,9 @@ public static partial class Escenas
 
 	static void Config()
 	{
-		Camara(null, 0, 1, -10);
+		// The settings open behind the fader, as controlFader's "config" cases expect.
+		var canvas = Fundido("ajustes");
 		Sonidos(null, 4);
-		var canvas = Lienzo();
 		var fx = Deslizador("fxFader", canvas, 900, -80, 0);
 		var efectos = fx.gameObject.AddComponent<faderFx>();
 		fx.onValueChanged.AddListener(v => efectos.faderSetFx());

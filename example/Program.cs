@@ -51,7 +51,6 @@ public static class Jugador
 			case "type" when go != null:
 				InputField campo = go.GetComponent<InputField>();
 				campo.text = resto;
-				if (campo.textComponent != null) campo.textComponent.text = resto;
 				campo.onEndEdit.Invoke(resto);
 				break;
 			case "show" when go != null: Console.WriteLine("> " + Describir(go)); break;

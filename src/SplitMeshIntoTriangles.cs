@@ -189,6 +189,7 @@ public class SplitMeshIntoTriangles : MonoBehaviour {
                 // Pieces last 1.5 seconds; with timescale at 0.5 below, the first second of real
                 // time covers only half of that.
                 Destroy(GO, 1.5f);
+                Destroy(mesh, 1.5f);
             }
         subMesh++;
         }

@@ -12,11 +12,11 @@ public class UnityAdsOnLoad : MonoBehaviour {
 	private static UnityAdsOnLoad _instance;
 
 	/// <summary>
-	/// Awake normally sets _instance; the fallback, as in botonTwControl, has no GameObject.
+	/// Awake normally sets _instance; otherwise, as in botonTwControl, the button showing is found.
 	/// </summary>
 	public static UnityAdsOnLoad GetInstance () {
 		if (!_instance) {
-			_instance = new UnityAdsOnLoad();
+			_instance = FindObjectOfType<UnityAdsOnLoad>();
 		}
 		return _instance;
 	}

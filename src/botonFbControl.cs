@@ -21,14 +21,13 @@ public class botonFbControl : MonoBehaviour {
     private static botonFbControl _instance;
 
     /// <summary>
-    /// Awake normally sets _instance; the fallback builds a MonoBehaviour with new, which has no
-    /// GameObject attached.
+    /// Awake normally sets _instance; otherwise the button showing in the scene, if any, is found.
     /// </summary>
     public static botonFbControl GetInstance()
     {
         if (!_instance)
         {
-            _instance = new botonFbControl();
+            _instance = FindObjectOfType<botonFbControl>();
         }
         return _instance;
     }

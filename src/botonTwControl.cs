@@ -15,14 +15,13 @@ public class botonTwControl : MonoBehaviour {
     private static botonTwControl _instance;
 
     /// <summary>
-    /// Awake normally sets _instance; the fallback builds a MonoBehaviour with new, which has no
-    /// GameObject attached.
+    /// Awake normally sets _instance; otherwise the button showing in the scene, if any, is found.
     /// </summary>
     public static botonTwControl GetInstance()
     {
         if (!_instance)
         {
-            _instance = new botonTwControl();
+            _instance = FindObjectOfType<botonTwControl>();
         }
         return _instance;
     }

@@ -21,8 +21,9 @@ public class controlConfig : MonoBehaviour {
 	private sonidos sonido;
 
 	void OnEnable () {
-		// Writes the stored alias into the displayed text component, not into InputField.text.
-		nickInput.textComponent.text = controlJuegoJT.listaConfig [0].GetAlias ();
+		if (controlJuegoJT.listaConfig.Count > 0) {
+			nickInput.text = controlJuegoJT.listaConfig [0].GetAlias ();
+		}
 	}
 
 	void Start () {
@@ -57,6 +58,6 @@ public class controlConfig : MonoBehaviour {
 	public void restoreConfig() {
 		fxSlider.value = oldvalue_fx;
 		musicSlider.value = oldvalue_music;
-		nickInput.textComponent.text = oldvalue_nick;
+		nickInput.text = oldvalue_nick;
 	}
 }

@@ -76,6 +76,14 @@ public class controlFader : MonoBehaviour {
                 fadeSequenceIn.Append(faderColor.DOFade(1f, 2f));
         
                 break;
+
+        case "config":
+                fadeSequenceOut = DOTween.Sequence();
+                fadeSequenceOut.Append(faderColor.DOFade(0f, 2f));
+
+                fadeSequenceIn = DOTween.Sequence();
+                fadeSequenceIn.Append(faderColor.DOFade(1f, 2f));
+                break;
             }
 
         Debug.Log("debugAndroid ->> Vamos a ejecutar play");

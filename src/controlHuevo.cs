@@ -124,6 +124,7 @@ public class controlHuevo : MonoBehaviour
         else if (estoyDestruyendo==false)
         {
             StopAllCoroutines();
+            CancelInvoke("vibraHuevo");
             estoyDestruyendo = true;
             // The count is clamped to 0 because bonuses can push it below zero.
             controlJuegoJT.listaHuevos[controlJuegoJT.ultimoHuevoSeleccionado].numPulsaciones = 0;

@@ -44,6 +44,9 @@ public class CatalogoTests : Comun
 		Assert.Equal(1, Clics);
 		Jugador.Ejecutar("frames 2");
 		Assert.Equal("config", Application.loadedLevelName);
+		// The settings' own fade clears the screen, and the scene stays until save.
+		Jugador.Ejecutar("frames 90");
+		Assert.Equal(0f, Host.Find("Canvas/fader").GetComponent<Image>().color.a);
 		Jugador.Ejecutar("slide Canvas/fxFader -30");
 		Jugador.Ejecutar("slide Canvas/musicFader -50");
 		Jugador.Ejecutar("type Canvas/nickInput Ana Mar!a");
@@ -102,6 +105,15 @@ public class CatalogoTests : Comun
 		Jugador.Ejecutar("click Canvas/boton_dragon_rayo");
 		Host.Frames(1);
 		Assert.Equal(escena, Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void LosAjustesAbrenSinConfigGuardada()
+	{
+		controlJuegoJT.listaConfig.Clear();
+		Host.LoadScene("config");
+		Host.Frames(1);
+		Assert.Empty(Host.errors);
 	}
 
 	[Theory]

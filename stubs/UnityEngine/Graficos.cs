@@ -176,8 +176,10 @@ namespace UnityEngine.UI
 
     public class InputField : Behaviour
     {
-        public string text = "";
+        string valor = "";
         public Text textComponent;
+        // As in the engine, setting the text redraws it in the text component.
+        public string text { get => valor; set { valor = value; if (textComponent != null) textComponent.text = value; } }
         public UnityEvent<string> onEndEdit = new UnityEvent<string>();
     }
 }

@@ -206,7 +206,7 @@ namespace UnityEngine
             }
             if (obj is Transform) { DestruirAhora(((Component)obj).gameObject); return; }
             obj.destruido = true;
-            var comp = (Component)obj;
+            if (!(obj is Component comp)) return;
             if (!comp.gameObject.destruido) comp.gameObject.componentes.Remove(comp);
             if (obj is MonoBehaviour mb)
             {
