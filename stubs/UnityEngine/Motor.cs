@@ -39,11 +39,9 @@ namespace UnityEngine
 
     public static class QualitySettings
     {
-        static int nivel;
         public static void SetQualityLevel(int n)
         {
-            nivel = n;
-            Debug.Log("QualitySettings.SetQualityLevel " + nivel);
+            Debug.Log("QualitySettings.SetQualityLevel " + n);
         }
     }
 
