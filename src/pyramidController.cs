@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using FacebookWrapperNamespace;
 public partial class pyramidController : MonoBehaviour
 {
     float velocidad;
