@@ -94,7 +94,7 @@ public class SphereDistance : MonoBehaviour
 			    // point is not overwritten.
 			    storePathPosition();
 			    
-			    lastSpawn = foodSpawner.listaComida[foodSpawner.anyFood()-1].gameObject;
+			    lastSpawn = foodSpawner.listaComida[foodSpawner.anyFood()-1];
 			    
 			    lookAtSmooth(lastSpawn.transform.position, 5f);
 			    
@@ -131,7 +131,7 @@ public class SphereDistance : MonoBehaviour
     {
 	    if(!pathStored)
 	    {
-		    this.ultimaPos = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+		    this.ultimaPos = transform.position;
 		    pathStored = true;
 		}
 	}
@@ -147,16 +147,9 @@ public class SphereDistance : MonoBehaviour
     //METODO QUE DEVUELVE POSICION MIRAR
     Vector3 lookBezier()
     {
-	    Vector3 vector;
-	    vector = new Vector3();
-	    
-	    
 	    // This looks at a point slightly ahead on the curve. Only its direction from the dragon
 	    // matters.
-	    vector = Vector3.Lerp (transform.position, bezierCurveManager.GetPositionAtDistance(0.2f, time + TimeAhead), 0.2f);
-	    
-	    
-	    return vector;
+	    return Vector3.Lerp (transform.position, bezierCurveManager.GetPositionAtDistance(0.2f, time + TimeAhead), 0.2f);
     }
     
     

@@ -184,7 +184,7 @@ public class SplitMeshIntoTriangles : MonoBehaviour {
                 GO.AddComponent<BoxCollider>();
                 // The pieces start at this object's position, so the explosion origin sits at
                 // their shared pivot and pushes them outward.
-                GO.AddComponent<Rigidbody>().AddExplosionForce(100/*pow&force*/, transform.position, 30/*radius of wrok force*/);
+                GO.AddComponent<Rigidbody>().AddExplosionForce(100/*pow&force*/, transform.position, 30/*radius of work force*/);
                 destroyFx(tema);
                 // Pieces last 1.5 seconds; with timescale at 0.5 below, the first second of real
                 // time covers only half of that.

@@ -80,9 +80,6 @@ public partial class bombController : MonoBehaviour {
 	}
 	
 	public Vector3 WorldToGuiPoint(Vector3 position){ 
-		
-		Vector3 screenPoint = Camera.main.WorldToScreenPoint(position);
-		
-		return screenPoint;
+		return Camera.main.WorldToScreenPoint(position);
 	}
 }

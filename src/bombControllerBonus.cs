@@ -7,7 +7,7 @@ using UnityEngine.UI;
 public partial class bombController {
 
 	void mostrarBonus () {
-		GameObject textoBonus = Instantiate(bonusBomb) as GameObject;
+		GameObject textoBonus = Instantiate(bonusBomb);
 		textoBonus.transform.SetParent(miCanvas, false);
 		textoBonus.transform.position = WorldToGuiPoint(transform.position);
 		textoBonus.GetComponent<Text>().text = "+" + bonus;

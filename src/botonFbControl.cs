@@ -76,7 +76,7 @@ public class botonFbControl : MonoBehaviour {
     public void quitarBoton()
     {
         mibotonTransform = GameObject.Find("FbButton(Clone)").transform;
-        botonSale = mibotonTransform.transform.DOMoveX(700, 1f).SetEase(Ease.InBack).Play();
+        botonSale = mibotonTransform.DOMoveX(700, 1f).SetEase(Ease.InBack).Play();
         // Matches the 1-second exit tween, so the object is destroyed once it is off screen.
         Invoke("forceKillBoton", 1f);
     }
@@ -113,7 +113,7 @@ public class botonFbControl : MonoBehaviour {
     /// </summary>
     public void FBBoot()
     {
-        botonBackMenu = GameObject.Find("Canvas/boton_atras_fb").GetComponent<Transform>();
+        botonBackMenu = GameObject.Find("Canvas/boton_atras_fb").transform;
         botonBackMenu.SetAsLastSibling();
 
         if (controlButton.FacebookSDK != null)

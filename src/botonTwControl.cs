@@ -63,7 +63,7 @@ public class botonTwControl : MonoBehaviour {
     public void quitarBoton()
     {
         mibotonTransform = GameObject.Find("TwButton(Clone)").transform;
-        botonSale = mibotonTransform.transform.DOMoveX(700, 1f).SetEase(Ease.InBack).Play();
+        botonSale = mibotonTransform.DOMoveX(700, 1f).SetEase(Ease.InBack).Play();
         Invoke("forceKillBoton", 1f);
     }
 

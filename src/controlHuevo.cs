@@ -91,8 +91,7 @@ public class controlHuevo : MonoBehaviour
                 posicionToque = Input.GetTouch(0).position;
 
                 // The z of 1.7 places the tap effect 1.7 world units in front of the camera.
-                Vector3 positionAux = Camera.main.ScreenToWorldPoint(new Vector3(posicionToque.x, posicionToque.y, 1.7f));
-                clickEffect.position = positionAux;
+                clickEffect.position = Camera.main.ScreenToWorldPoint(new Vector3(posicionToque.x, posicionToque.y, 1.7f));
                 lastTimeClick = Time.time;
                 controlClickEffect.myRenderer.enabled = true;
 

@@ -44,8 +44,6 @@ public class crearPartidaHuevo : MonoBehaviour {
 	}
 	
 	private string randElement(){
-		string type;
-		int randomPos;
 		ArrayList objectName = new ArrayList ();
 		
 		objectName.Add ("fuego");//0
@@ -54,11 +52,9 @@ public class crearPartidaHuevo : MonoBehaviour {
 		objectName.Add ("rayo");//3
 		// The upper bound of the int overload is exclusive, so this yields 0 to 3, one index per
 		// element.
-		randomPos = Random.Range (0, 4);
+		int randomPos = Random.Range (0, 4);
 		
-		type = objectName [randomPos].ToString();
-		
-		return type;
+		return objectName [randomPos].ToString();
 	}
 
 }

@@ -28,7 +28,7 @@ public class foodCollider : MonoBehaviour {
 	
     void OnCollisionStay(Collision collision){
         // Touching anything other than the creature counts as having landed.
-        if(collision.gameObject.GetComponent<Collider>().gameObject.name!="micro_dragon"){
+        if(collision.gameObject.name!="micro_dragon"){
             isReady = true;
             exclamation.enableRenderer();
         }
@@ -42,7 +42,7 @@ public class foodCollider : MonoBehaviour {
         if(isReady && other.name == "micro_dragon"){
             // Only the last list entry, the newest food, can be eaten. The list is never empty
             // here because this item added itself in Start.
-            if((this.gameObject) == foodSpawner.listaComida[foodSpawner.anyFood() - 1].gameObject){
+            if(this.gameObject == foodSpawner.listaComida[foodSpawner.anyFood() - 1]){
                 // Food is eaten only while life is above zero.
                 if(controlVida.GetComponent<controlVidaEnergy>().getVida() > 0)
                 {

@@ -82,8 +82,7 @@ public partial class pyramidController : MonoBehaviour
 
     public Vector3 WorldToGuiPoint(Vector3 position)
     {
-        Vector3 screenPosition = Camera.main.WorldToScreenPoint(position);
-        return screenPosition;
+        return Camera.main.WorldToScreenPoint(position);
     }
   
 }

@@ -15,17 +15,14 @@ public class serializadorDeDatos : MonoBehaviour {
 		MemoryStream memoryStream = new MemoryStream();
 		bf.Serialize(memoryStream, serializableObject);
 
-		byte[] losDatos = memoryStream.ToArray ();
-
-		return losDatos;
+		return memoryStream.ToArray ();
 	}
 
 	public static object desdeByte(byte[] losDatos){
 
 		MemoryStream memoryStream = new MemoryStream(losDatos);
 	
-		object copiaDelOriginal = bf.Deserialize(memoryStream); //Recuperas los datos insertados anteriormente.
-		return copiaDelOriginal;
+		return bf.Deserialize(memoryStream); //Recuperas los datos insertados anteriormente.
 	}
 
 	// Solo deja leer los tipos del juego y las colecciones y tipos basicos del sistema.
