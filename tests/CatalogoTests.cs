@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 4: the catalogue's egg and dragon buttons, the egg slots and the settings screen.
+// The catalogue's egg and dragon buttons, the egg slots and the settings screen.
 public class CatalogoTests : Comun
 {
 	static Button Boton(string nombre) => Host.Find("Canvas/" + nombre).GetComponent<Button>();

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 5: the egg scene (theme, taps, the shatter and the dragon), its bonus objects and its bonus buttons.
+// The egg scene (theme, taps, the shatter and the dragon), its bonus objects and its bonus buttons.
 public class HuevoTests : Comun, IDisposable
 {
 	// Game statics as a fresh start of the app has them.

@@ -10,7 +10,7 @@ using Xunit;
 
 [Serializable] public class Ajeno { }
 
-// Issue 3: logo, entrada, loading and the catalogue; the save written and read back; the binder; salirjuego.
+// Logo, entrada, loading and the catalogue; the save written and read back; the binder; salirjuego.
 public class InicioTests : Comun
 {
 	static float Negro => Host.Find("Canvas/fader").GetComponent<Image>().color.a;

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 8, the pet scene (food, flight, life and score), and job 9, the Bezier followers and the editor's mirroring.
+// The pet scene (food, flight, life and score), and the Bezier followers and the editor's mirroring.
 public class MascotaTests : Comun
 {
 	static Transform Dragon => GameObject.Find("micro_dragon_prefab").transform;
@@ -34,7 +34,7 @@ public class MascotaTests : Comun
 		return vida;
 	}
 
-	// Issue 6's done case: a cake falls, lands, the dragon bites and eats it; life, score and stock are saved.
+	// A cake falls, lands, the dragon bites and eats it; life, score and stock are saved.
 	[Fact]
 	public void LaTartaCaeYElDragonSeLaCome()
 	{
@@ -138,7 +138,7 @@ public class MascotaTests : Comun
 		Assert.Equal(12, Huevo.puntuacion);
 	}
 
-	// Job 9: balls following "BezierCurve" by time, and a dragon going to its food while facing the followed ball.
+	// Balls following "BezierCurve" by time, and a dragon going to its food while facing the followed ball.
 	[Fact]
 	public void LasBolasSiguenLaCurvaYElDragonVaASuComida()
 	{
@@ -163,7 +163,7 @@ public class MascotaTests : Comun
 		Assert.True(Vector3.Distance(dragon.forward, (bola.position - dragon.position).normalized) < 1e-3f);
 	}
 
-	// Job 9: a control point selected in the editor puts the other one of its waypoint opposite it.
+	// A control point selected in the editor puts the other one of its waypoint opposite it.
 	[Theory]
 	[InlineData("left", "right")]
 	[InlineData("right", "left")]

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 11 (orientation, back key, camera depth) and job 12 (DOTween demos, faderInOut, sounds, data types).
+// Orientation, back key and camera depth; the DOTween demos, faderInOut, sounds and the data types.
 public class VariosTests : Comun
 {
 	static void Cerca(Vector3 esperado, Vector3 real) => Assert.True(Vector3.Distance(esperado, real) < 0.01f, esperado + " != " + real);
