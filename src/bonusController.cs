@@ -7,7 +7,7 @@ using System.Collections;
 public class bonusController : MonoBehaviour {
 
 	private float positionY;
-	private GameObject cofre;
+	private GameObject objetoBonus;
 	private float tiempo;
 	private float minTime = 10f;
 	private float maxTime = 20f;
@@ -35,11 +35,11 @@ public class bonusController : MonoBehaviour {
 		// Values 0 to 10; seven of the eleven produce a star, so about 64% stars and 36% bombs.
 		spawnType = Random.Range(0, 11);
 		if (spawnType == 1 || spawnType == 3 || spawnType == 5 || spawnType == 7 || spawnType == 8 || spawnType == 9 || spawnType == 10) {
-						cofre = (GameObject)Instantiate (Resources.Load ("estrella"));
-						cofre.transform.position = new Vector3 (0.6f, (positionY / 10), 0);
+						objetoBonus = (GameObject)Instantiate (Resources.Load ("estrella"));
+						objetoBonus.transform.position = new Vector3 (0.6f, (positionY / 10), 0);
 				} else {
-						cofre = (GameObject)Instantiate (Resources.Load ("bomba"));
-						cofre.transform.position = new Vector3 (0.6f, (positionY / 10), 0);
+						objetoBonus = (GameObject)Instantiate (Resources.Load ("bomba"));
+						objetoBonus.transform.position = new Vector3 (0.6f, (positionY / 10), 0);
 				}
 		// Clearing the flag lets the next Update schedule the following spawn.
 		isSpawning = false;
